@@ -30,8 +30,8 @@ public class animalSpawner : MonoBehaviour
         if(currentTime <= nextSpawn)
             currentTime += Time.deltaTime;
 
-        // The check is <=, so the count can reach maxAnimals + 1.
-        if(currentTime >= nextSpawn && gameController.totalAnimals <= gameController.maxAnimals)
+        // The check is <, so the count stops at maxAnimals.
+        if(currentTime >= nextSpawn && gameController.totalAnimals < gameController.maxAnimals)
         {
             nextSpawn += spawnInt;
             gameController.totalAnimals += 1;
