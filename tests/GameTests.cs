@@ -50,6 +50,11 @@ public class GameTests
 		return Host.objects.Where(o => o.activeSelf && o.name == name + "(Clone)").ToArray();
 	}
 
+	static GameObject[] Curses()
+	{
+		return Host.objects.Where(o => o.activeSelf && o.name.StartsWith("Curse ")).ToArray();
+	}
+
 	static Vector3 At(string name)
 	{
 		return GameObject.Find(name).transform.position;
@@ -168,7 +173,7 @@ public class GameTests
 		Send("BluePyre", "RecieveObj", 8);
 		Assert.Equal(animals, Controller.totalAnimals);
 		Assert.False(BlueWins);
-		Assert.DoesNotContain(Host.objects, o => o.name.StartsWith("Curse ") && o.activeSelf);
+		Assert.Empty(Curses());
 	}
 
 	[Fact]
@@ -184,7 +189,7 @@ public class GameTests
 		Assert.Equal(script.ghostSpeed, script.speed);
 		Assert.NotEqual(0, one.transform.position.y);
 		Assert.True(Inside(one, "PlayArea"));
-		GameObject[] curses = Host.objects.Where(o => o.name.StartsWith("Curse ") && o.activeSelf).ToArray();
+		GameObject[] curses = Curses();
 		Assert.Equal(3, curses.Length);
 		float x = one.transform.position.x, distance = Vector3.Distance(curses[0].transform.position, one.transform.position);
 		Run(1);
@@ -238,9 +243,9 @@ public class GameTests
 		Round();
 		Send("BluePyre", "RecieveObj", 7);
 		Run(0.5f);
-		Assert.Single(Host.objects, o => o.name.StartsWith("Curse ") && o.activeSelf);
+		Assert.Single(Curses());
 		Run(3.6f);
-		Assert.Equal(5, Host.objects.Count(o => o.name.StartsWith("Curse ") && o.activeSelf));
+		Assert.Equal(5, Curses().Length);
 	}
 
 	[Fact]
