@@ -47,9 +47,9 @@ public class disasters : MonoBehaviour
                 {
                     // The count drops at once, though the object lasts two more seconds.
                     gm.SendMessage("KillAnimal");
-                    // An animal still in range on a second famine within those two seconds is
-                    // counted twice.
+                    // Untagged, it is not found and counted again by a second famine in those two seconds.
                     Destroy(j, 2f);
+                    j.tag = "Untagged";
                 }
             }  
 
@@ -65,6 +65,7 @@ public class disasters : MonoBehaviour
                 {
                     gm.SendMessage("KillAnimal");
                     Destroy(j, 2f);
+                    j.tag = "Untagged";
                 }
             }  
             famineParticles.Play();

@@ -29,6 +29,8 @@ public class gameController : MonoBehaviour
     void Start()
     {
         currentTime = startTime;   
+        // A pause left on when the last round ended must not carry into this one.
+        Time.timeScale = 1;
     }
 
     // Update is called once per frame

@@ -110,9 +110,9 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData(0, "Player 2 Wins!", false)]
-	[InlineData(1, "Player 1 Wins!", true)]
-	public void RoundEndsWithTheLeaderWinningAndTiesGoingToPlayerTwo(int offering, string winner, bool blueWin)
+	[InlineData(0, "Player 2 Wins!", false, "Fire2")]
+	[InlineData(1, "Player 1 Wins!", true, "Cancel")]
+	public void RoundEndsWithTheLeaderWinningAndTiesGoingToPlayerTwo(int offering, string winner, bool blueWin, string anyKey)
 	{
 		Host.Load(1);
 		Controller.startTime = 3;
@@ -127,9 +127,11 @@ public class GameTests
 		Assert.StartsWith(winner, Centre);
 		Assert.Equal(blueWin, BlueWins);
 		Assert.True(GameObject.Find("God").GetComponent<Animator>().GetBool("End"));
-		Press("Fire2");
+		Press(anyKey);
 		Assert.Null(GameObject.Find("End Camera"));
 		Assert.Equal(1, Host.scene);
+		Run(1);
+		Assert.True(Controller.currentTime < Controller.startTime);
 	}
 
 	[Fact]
