@@ -99,16 +99,16 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseOne;
 					if (player1 == true)
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
 						// The curse effect is told to target the rival: a player-one pyre always
 						// aims at player two and the reverse.
-						launchedPadoMi.SendMessage("Player", 2);
+						launchedCurse.SendMessage("Player", 2);
 						playerTwo.SendMessage ("Slow");
 					}
 					else
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
-						launchedPadoMi.SendMessage("Player", 1);
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						launchedCurse.SendMessage("Player", 1);
 						playerOne.SendMessage ("Slow");
 					}
 					break;
@@ -118,14 +118,14 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseTwo;
 					if (player1 == true)
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
-						launchedPadoMi.SendMessage("Player", 2);
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						launchedCurse.SendMessage("Player", 2);
 						playerTwo.SendMessage ("Reverse");
 					}
 					else
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
-						launchedPadoMi.SendMessage("Player", 1);
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						launchedCurse.SendMessage("Player", 1);
 						playerOne.SendMessage ("Reverse");
 					}
 					break;
@@ -135,16 +135,16 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseThree;
 					if (player1 == true)
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
-						launchedPadoMi.SendMessage("Player", 2);
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						launchedCurse.SendMessage("Player", 2);
 						// Teleports the rival to a random point inside the PlayArea collider's
 						// bounds; z is 0.
 						playerTwo.transform.position = new Vector3 (Random.Range (tpArea.bounds.min.x, tpArea.bounds.max.x), Random.Range (tpArea.bounds.min.y, tpArea.bounds.max.y));
 					}
 					else
 					{
-						GameObject launchedPadoMi = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
-						launchedPadoMi.SendMessage("Player", 1);
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						launchedCurse.SendMessage("Player", 1);
 						playerOne.transform.position = new Vector3 (Random.Range (tpArea.bounds.min.x, tpArea.bounds.max.x), Random.Range (tpArea.bounds.min.y, tpArea.bounds.max.y));
 					}
 					break;
