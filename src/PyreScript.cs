@@ -99,7 +99,7 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseOne;
 					if (player1 == true)
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						// The curse effect is told to target the rival: a player-one pyre always
 						// aims at player two and the reverse.
 						launchedCurse.SendMessage("Player", 2);
@@ -107,7 +107,7 @@ public class pyreScript : MonoBehaviour {
 					}
 					else
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						launchedCurse.SendMessage("Player", 1);
 						playerOne.SendMessage ("Slow");
 					}
@@ -118,13 +118,13 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseTwo;
 					if (player1 == true)
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						launchedCurse.SendMessage("Player", 2);
 						playerTwo.SendMessage ("Reverse");
 					}
 					else
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						launchedCurse.SendMessage("Player", 1);
 						playerOne.SendMessage ("Reverse");
 					}
@@ -135,7 +135,7 @@ public class pyreScript : MonoBehaviour {
 					runCurse = curseThree;
 					if (player1 == true)
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						launchedCurse.SendMessage("Player", 2);
 						// Teleports the rival to a random point inside the PlayArea collider's
 						// bounds; z is 0.
@@ -143,7 +143,7 @@ public class pyreScript : MonoBehaviour {
 					}
 					else
 					{
-						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation) as GameObject;
+						GameObject launchedCurse = Instantiate(runCurse, transform.position, transform.rotation);
 						launchedCurse.SendMessage("Player", 1);
 						playerOne.transform.position = new Vector3 (Random.Range (tpArea.bounds.min.x, tpArea.bounds.max.x), Random.Range (tpArea.bounds.min.y, tpArea.bounds.max.y));
 					}

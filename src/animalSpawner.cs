@@ -35,7 +35,7 @@ public class animalSpawner : MonoBehaviour
         {
             nextSpawn += spawnInt;
             gameController.totalAnimals += 1;
-            GameObject animal = Instantiate(animals[Random.Range(0, animals.Length)], new Vector3(Random.Range(area.bounds.min.x, area.bounds.max.x), Random.Range(area.bounds.min.y, area.bounds.max.y), 0), new Quaternion(0,0,0,0)) as GameObject;
+            GameObject animal = Instantiate(animals[Random.Range(0, animals.Length)], new Vector3(Random.Range(area.bounds.min.x, area.bounds.max.x), Random.Range(area.bounds.min.y, area.bounds.max.y), 0), new Quaternion(0,0,0,0));
             animal.GetComponent<animalMove>().moveZone = area;
         }
     }
